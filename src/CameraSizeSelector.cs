@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 	
 /// <summary>
 /// Sets the UI camera's orthographic size from a table of exact pixel resolutions, with
