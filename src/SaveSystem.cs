@@ -11,8 +11,8 @@ public class SaveSystem : MonoBehaviour {
 
 	public string keyGhostWords = "ghostwords";
 	public string keyGhostTimes = "ghosttimes";
-	public string keySound = "soundstate";
-	public string keyGeiger = "geigerstate";
+	public string keySound = "sound state";
+	public string keyGeiger = "geiger state";
 
 	void Start () 
 	{
