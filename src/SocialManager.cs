@@ -31,8 +31,8 @@ public class SocialManager : MonoBehaviour {
 		string result = string.Empty;
 		foreach(string word in wordHistory.words)
 		{
-			// Skips empty entries; a null entry would throw here.
-			if (word.Length >= 1)
+			// Skips empty entries and the null ones of slots not filled yet.
+			if (!string.IsNullOrEmpty(word))
 			{
 				result += (word + " ");
 			}
@@ -42,5 +42,6 @@ public class SocialManager : MonoBehaviour {
 
 	public void MultiShareWords()
 	{
+		ShareSheet.Share(GetWords() + shareLink);
 	}
 }
