@@ -98,9 +98,7 @@ public class GhostController : MonoBehaviour {
 			}
 			else
 			{
-				// The timer is reset only on this forced path; random events leave it running, so
-				// they can repeat every frame once the minimum gap has passed.
-				timeSinceLastEvent = 0;	// no events for quite a time, lets make sure it does something visible
+				// no events for quite a time, lets make sure it does something visible
 				GhostEvent();
 			}
 		}
@@ -114,6 +112,7 @@ public class GhostController : MonoBehaviour {
 
 	public void GhostEvent()
 	{
+		timeSinceLastEvent = 0;
 		// only do flicker and vibration on higher strength
 		if (ghostStrength >= flickerTreshold)
 		{
