@@ -64,11 +64,7 @@ public class CameraSizeSelector : MonoBehaviour
 	public Vector3 XHDPI_XL_3 = new Vector3 (1600f, 2560f, 0.79f);
 	public Vector3 RES540x960 = new Vector3 (540f, 960f, 0.87f);
 	public Vector3 RES600x976 = new Vector3 (600f, 976f, 0.87f);
-	/// <summary>
-	/// This entry holds the 600x976 values, so an 800x1232 screen matches nothing and gets the
-	/// default.
-	/// </summary>
-	public Vector3 RES800x1232 = new Vector3 (600f, 976f, 0.87f);
+	public Vector3 RES800x1232 = new Vector3 (800f, 1232f, 0.87f);
 	public Vector3 RES1440x2960 = new Vector3 (1440f, 2960f, 1.02f);
 	
 	public Vector3 RES1440x2560 = new Vector3 (1440f, 2560f, 1.02f);
