@@ -52,8 +52,8 @@ public class UIPlaySound : MonoBehaviour
 	}
 }
 
-// Moves its factor from 0 to 1 (forward) or back over duration seconds of game time, then disables
-// itself.
+// Moves its factor from 0 to 1 (forward) or back over duration seconds of game time while enabled,
+// then disables itself.
 public class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
@@ -72,8 +72,10 @@ public class UITweener : MonoBehaviour
 		enabled = true;
 	}
 
+	// Rewinds and plays again from the start.
 	public void ResetToBeginning()
 	{
+		enabled = true;
 		tweenFactor = direction > 0f ? 0f : 1f;
 		Sample();
 	}

@@ -447,7 +447,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 1f;
+		public float orthographicSize = 5f;
 	}
 
 	public class TextAsset : Object
