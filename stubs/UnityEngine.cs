@@ -265,12 +265,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random random = new System.Random();
-
-		public static void InitState(int seed)
-		{
-			random = new System.Random(seed);
-		}
+		static readonly System.Random random = new System.Random();
 
 		public static float Range(float min, float max)
 		{

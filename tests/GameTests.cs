@@ -25,6 +25,7 @@ public class GameTests : IDisposable
 	{
 		Console.SetOut(console);
 		File.Delete(prefsFile);
+		File.Delete(prefsFile + ".ads");
 	}
 
 	void Start(int width = 1080, int height = 1920)
@@ -451,7 +452,6 @@ public class GameTests : IDisposable
 		Assert.Equal(0, Count("Ads show an interstitial"));
 		CloseOverlayAfter(12600);
 		Assert.Equal(1, Count("Ads show an interstitial"));
-		File.Delete(prefsFile + ".ads");
 	}
 
 	// 11. Navigation and screen
