@@ -12,36 +12,40 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
-		string[] size = (args.Length > 0 ? args[0] : "1080x1920").Split('x');
+		string[] size = (args.FirstOrDefault(arg => arg != "--release") ?? "1080x1920").Split('x');
 		Build(int.Parse(size[0]), int.Parse(size[1]), "playerprefs.txt");
+		// A release build of the player, as the store ships it.
+		Debug.isDebugBuild = !args.Contains("--release");
 		while (Engine.running)
 		{
 			Execute(Console.ReadLine() ?? "quit");
 		}
 	}
 
+	// A line whose command or arguments can't be read prints the commands.
 	public static void Execute(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string argument = words.Length > 1 ? words[1] : null;
 		switch (words.Length > 0 ? words[0] : string.Empty)
 		{
-			case "frames":
-				for (int i = int.Parse(words[1]); i > 0 && Engine.running; i--)
+			case "frames" when int.TryParse(argument, out int frames):
+				for (int i = frames; i > 0 && Engine.running; i--)
 				{
 					Engine.Frame();
 				}
 				break;
-			case "click":
-				Click(words[1]);
+			case "click" when argument != null:
+				Click(argument);
 				break;
-			case "key":
-				Input.keysDown.Add(Enum.Parse<KeyCode>(words[1]));
+			case "key" when Enum.TryParse(argument, out KeyCode key):
+				Input.keysDown.Add(key);
 				break;
-			case "tilt":
-				Input.acceleration = Vector(words);
+			case "tilt" when Vector(words, out Vector3 tilt):
+				Input.acceleration = tilt;
 				break;
-			case "compass":
-				Input.compass.rawVector = Vector(words);
+			case "compass" when Vector(words, out Vector3 compass):
+				Input.compass.rawVector = compass;
 				break;
 			case "show":
 				Show();
@@ -55,9 +59,12 @@ public static class Program
 		}
 	}
 
-	static Vector3 Vector(string[] words)
+	static bool Vector(string[] words, out Vector3 vector)
 	{
-		return new Vector3(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]));
+		float[] values = new float[3];
+		bool read = words.Length > 3 && Enumerable.Range(0, 3).All(i => float.TryParse(words[i + 1], out values[i]));
+		vector = new Vector3(values[0], values[1], values[2]);
+		return read;
 	}
 
 	// Sends OnClick to the named object, as NGUI's touch does.
@@ -76,6 +83,7 @@ public static class Program
 
 	static void Show()
 	{
+		Console.WriteLine("Screen {0}x{1} sleep timeout {2}", Screen.width, Screen.height, Screen.sleepTimeout == SleepTimeout.NeverSleep ? "never" : "" + Screen.sleepTimeout);
 		foreach (GameObject go in Engine.objects.Where(go => go.activeInHierarchy))
 		{
 			StringBuilder line = new StringBuilder(go.name);
