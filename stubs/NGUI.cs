@@ -42,9 +42,15 @@ public class UIButton : MonoBehaviour
 	}
 }
 
+// Plays its clip when its button is tapped, or when Play is called.
 public class UIPlaySound : MonoBehaviour
 {
 	public AudioClip audioClip;
+
+	void OnClick()
+	{
+		Play();
+	}
 
 	public void Play()
 	{

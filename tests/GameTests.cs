@@ -476,7 +476,8 @@ public class GameTests : IDisposable
 		Run("key Escape", "frames 1");
 		Assert.False(Find("Overlay").activeSelf);
 		Assert.True(Find("PanelMainScreen").activeSelf);
-		Assert.Equal(1, Count("Sound plays GeigerClick"));
+		// The tap on ButtonSettings, then the back key.
+		Assert.Equal(2, Count("Sound plays GeigerClick"));
 		Assert.True(Engine.running);
 		Run("click ButtonEnergy", "key Escape", "frames 1");
 		Assert.False(Engine.running);
