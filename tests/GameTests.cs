@@ -570,7 +570,7 @@ public class GameTests : IDisposable
 		Assert.True(Find("RatingPopup").activeSelf);
 		Run("click ButtonRate");
 		Assert.False(Find("RatingPopup").activeSelf);
-		Assert.Equal(1, Count("Browser opens market://details?id=com.cyvatix.ghostdetector"));
+		Assert.Equal(1, Count("Browser opens market://details?id=" + Get<RatingSystem>("RatingSystem").androidAppID));
 		Restart();
 		Restart();
 		Assert.False(Find("RatingPopup").activeSelf);
