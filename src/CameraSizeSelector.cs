@@ -168,9 +168,10 @@ public class CameraSizeSelector : MonoBehaviour
 			}
 		}
 
-		if (DebugMode) 
+		if (DebugMode && Debug.isDebugBuild) 
 		{
-			// In DebugMode an unlisted resolution keeps whatever size the camera already had.
+			// In DebugMode on a development build an unlisted resolution keeps whatever size the
+			// camera already had.
 			return;
 		}
 		

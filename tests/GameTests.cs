@@ -642,5 +642,11 @@ public class GameTests : IDisposable
 		Run("frames 1");
 		Assert.Equal(1f, Get<Camera>("UICamera").orthographicSize);
 		Assert.True(Get<CameraSizeSelector>("UICamera").cameraSizeDefaultSet);
+		// A release build ignores DebugMode, so the default still applies.
+		Start(1920, 1080);
+		Get<CameraSizeSelector>("UICamera").DebugMode = true;
+		Debug.isDebugBuild = false;
+		Run("frames 1");
+		Assert.Equal(1f, Get<Camera>("UICamera").orthographicSize);
 	}
 }
