@@ -116,13 +116,9 @@ public class Audio : MonoBehaviour
 
 
 			float[] spectrum = audioBackground.GetSpectrumData (64, 0, FFTWindow.Rectangular);
-			// Loop runs i from 1 to 62, so spectrum indices 0 to 61 are read and bins 62 and 63
-			// never are.
-			for (int i = 1; i < 63; i++) 
+			for (int i = 1; i <= 64; i++) 
 			{
-				// Background bucket 0 uses bins 6 to 13 and overlaps bucket 1 on bins 8 to 13,
-				// while bucket 7 only gets bins 56 to 61.
-				if (i > 6 && i <= 14) 
+				if (i > 0 && i <= 8) 
 				{
 					averageAudioBG [0] += spectrum [i - 1];
 				}
@@ -176,7 +172,7 @@ public class Audio : MonoBehaviour
 			if (audioGhost.isPlaying) 
 			{
 				float[] spectrumGhost = audioGhost.GetSpectrumData (64, 0, FFTWindow.Rectangular);
-				for (int i = 1; i < 63; i++) 
+				for (int i = 1; i <= 64; i++) 
 				{
 					// Ghost buckets are filled in reverse, so bucket 7 holds the lowest
 					// frequencies and bucket 0 the highest.
