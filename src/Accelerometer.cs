@@ -92,7 +92,7 @@ public class Accelerometer : MonoBehaviour
 			value *= multiplier;
 						
 			// Clamp value between upper and lower bounds
-			value = Mathf.Clamp (value, 0f, 1.6f);
+			value = Mathf.Clamp (value, 0f, maxScaleY);
 					
 			// Apply it on Y scale of column
 			column.transform.localScale = new Vector3 (column.transform.localScale.x, value, column.transform.localScale.z);
