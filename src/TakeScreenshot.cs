@@ -5,9 +5,13 @@ public class TakeScreenshot : MonoBehaviour {
 	public UITweener tweenSaved;
 	void Start () {
 		tweenSaved.enabled = false;
-		// The handlers are never removed, so a destroyed instance stays subscribed.
 		ScreenshotManager.OnScreenshotTaken += ScreenshotTaken;
 		ScreenshotManager.OnScreenshotSaved += ScreenshotSaved;
+	}
+
+	void OnDestroy () {
+		ScreenshotManager.OnScreenshotTaken -= ScreenshotTaken;
+		ScreenshotManager.OnScreenshotSaved -= ScreenshotSaved;
 	}
 
 	private void ScreenshotTaken(Texture2D image)
