@@ -100,7 +100,7 @@ public class Detector : MonoBehaviour
 			}
 
 			// Average over all columns
-			averageStrength = averageStrengthTotal / (float)detectorColumns.Length;
+			averageStrength = averageStrengthTotal / detectorColumns.Length;
 
 			// Send to history box
 			_measurementsHistoryTotal = _measurementsHistoryTotal + averageStrength;
@@ -111,7 +111,7 @@ public class Detector : MonoBehaviour
 			if (measurementsCounter >= measurementsHistory) 
 			{
 				// Send averaged value
-				historyBox.GetComponent<HistoryDetector> ().AddValue (_measurementsHistoryTotal / (float)measurementsHistory);
+				historyBox.GetComponent<HistoryDetector> ().AddValue (_measurementsHistoryTotal / measurementsHistory);
 
 				// Empty measurements
 				_measurementsHistoryTotal = 0;
