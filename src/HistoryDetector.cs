@@ -33,9 +33,8 @@ public class HistoryDetector : MonoBehaviour {
 				float historyValue = historyValues[counter];
 				counter++;
 				go.transform.localScale = new Vector3(go.transform.localScale.x, columnMaxScaleY * historyValue, go.transform.localScale.z);
-				float ease = historyValue;
 				// Squaring keeps low values close to colorMin: 0.5 gives 0.25 of the way.
-				float easedHistory = ease * ease;
+				float easedHistory = historyValue * historyValue;
 				Color lerped = Color.Lerp(colorMin, colorMax, easedHistory);
 				go.GetComponent<UISprite>().color = lerped;
 			}
