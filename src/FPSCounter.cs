@@ -31,8 +31,7 @@ public class FPSCounter : MonoBehaviour {
 		{
 			// display two fractional digits (f2 format)
 			float fps = accum/frames;
-			string format = System.String.Format("{0:F2}",fps);
-			fpsLabel.text = format;			
+			fpsLabel.text = System.String.Format("{0:F2}",fps);
 			
 			// Reset after each display, so every label value covers one interval of updateInterval
 			// seconds.
