@@ -32,11 +32,11 @@ public class WordPicker : MonoBehaviour {
 	// works and clamps too!
 	public string RandomWord()
 	{
-		int origin = Random.Range(0, wordList.Length);
+		int index = Random.Range(0, wordList.Length);
 		// The hh format is 12-hour with no AM/PM marker.
 		string now = System.DateTime.Now.ToString("hh:mm:ss");
 		// Needs a WordHistory on the same GameObject.
-		GetComponent<WordHistory>().AddWord(wordList[origin], now);
-		return wordList[origin];
+		GetComponent<WordHistory>().AddWord(wordList[index], now);
+		return wordList[index];
 	}
 }
